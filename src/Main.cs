@@ -244,9 +244,9 @@ namespace SMTP_TestTool
                     break;
                 case SocketState.ConnectionFailed:
                     socketStatus = "Connection Failed!";
-                    // The failure is also echoed to the log window each time this runs in that
-                    // state.
+                    // The failure is also echoed once to the log window; the state is final.
                     txtDisplay.Text = string.Format("{0}{1}\r\n", txtDisplay.Text, socketStatus);
+                    tmrConnection.Enabled = false;
                     break;
             }
             sbrStatus.Items["tsslStatus"].Text = socketStatus;
@@ -411,7 +411,7 @@ namespace SMTP_TestTool
 
                 try
                 {
-                    int iRx = smtpClient.EndReceive(asyncRR);
+                    int iRx = smtpClient.EndReceive(ar);
                     // Zero bytes means the peer closed the connection, so control falls through to
                     // the disconnect.
                     if (iRx > 0)

@@ -323,9 +323,9 @@ namespace SMTP_TestTool {
                 MsgLine ml0 = this.lines[0];
                 if (ml0.Code == 354) {
                   StringBuilder m = new StringBuilder();
-                  // Format "R" writes the RFC 1123 pattern with a literal "GMT" suffix, while
-                  // DateTime.Now is local time.
-                  m.Append(string.Format("DATE: {0:R}", DateTime.Now)).Append(CRLF);
+                  // Format "R" writes the RFC 1123 pattern with a literal "GMT" suffix, so it is
+                  // given UTC.
+                  m.Append(string.Format("DATE: {0:R}", DateTime.UtcNow)).Append(CRLF);
                   string from = this.email.From;
                   char[] c = new char[1];
                   if (this.mime) {

@@ -23,6 +23,9 @@ namespace SMTP_TestTool.Tests {
       // Mono keeps HKCU under $HOME, so a new folder gives an empty registry.
       string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
       Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(home).FullName);
+      // A zone away from UTC, so that a local time passed off as UTC shows.
+      Environment.SetEnvironmentVariable("TZ", "America/New_York");
+      TimeZoneInfo.ClearCachedData();
     }
 
     /// <summary>Creates Main as Program.Main does, answering the modal forms it shows.</summary>
@@ -57,6 +60,10 @@ namespace SMTP_TestTool.Tests {
 
     public static T Get<T>(object o, string name) {
       return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    public static void Set(object o, string name, object value) {
+      o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
     }
 
     public static void Click(Main main, string name) {
