@@ -19,5 +19,18 @@ namespace SMTP_TestTool.Tests {
         Assert.True(UI.Get<Button>(main, "cmdSend").Enabled);
       }
     }
+
+    [Fact]
+    public void ARefusedConnectionIsReportedAndSendWorksAgain() {
+      using (Main main = UI.NewMain()) {
+        UI.Get<TextBox>(main, "txtRemoteHost").Text = "127.0.0.1";
+        UI.Get<TextBox>(main, "txtRemotePort").Text = Server.FreePort().ToString();
+        Button send = UI.Get<Button>(main, "cmdSend");
+        send.PerformClick();
+        Assert.True(UI.Pump(() => UI.Seen.Count == 2 && send.Enabled));
+        Assert.Equal("Client Connect Callback Error!", UI.Seen[1]);
+        Assert.Equal("Idle", UI.Get<StatusStrip>(main, "sbrStatus").Items["tsslStatus"].Text);
+      }
+    }
   }
 }

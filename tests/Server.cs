@@ -13,14 +13,20 @@ namespace SMTP_TestTool.Tests {
     readonly Process process;
 
     public Server() {
-      TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-      free.Start();
-      Port = ((IPEndPoint)free.LocalEndpoint).Port;
-      free.Stop();
+      Port = FreePort();
       process = Process.Start(new ProcessStartInfo("/usr/bin/python3", "smtpd.py " + Port) {
         UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
         WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
       Assert.Equal("ready", process.StandardOutput.ReadLine());
+    }
+
+    /// <summary>A loopback port nobody listens on.</summary>
+    public static int FreePort() {
+      TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+      free.Start();
+      int port = ((IPEndPoint)free.LocalEndpoint).Port;
+      free.Stop();
+      return port;
     }
 
     /// <summary>Stops the server and returns what it received.</summary>

@@ -34,5 +34,13 @@ namespace SMTP_TestTool.Tests {
         Assert.True(UI.Pump(() => clock.Text != first, 2500));
       }
     }
+
+    [Fact]
+    public void AnUncaughtExceptionIsReportedToTheUser() {
+      using (Main main = UI.NewMain()) {
+        EVRIVIK_Tools.Globals.UEHandler(null, new System.UnhandledExceptionEventArgs(new System.Exception("boom"), true));
+        Assert.Equal("Unhandled Exception", UI.Seen.Last());
+      }
+    }
   }
 }
