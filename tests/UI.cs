@@ -43,7 +43,7 @@ namespace SMTP_TestTool.Tests {
         }
       };
       Main main = new Main();
-      main.FormClosed += delegate { answer.Dispose(); };
+      main.Disposed += delegate { answer.Dispose(); };
       main.Show();
       return main;
     }
