@@ -60,7 +60,7 @@ namespace SCT_Tools {
       e.Graphics.Clear(box.BackColor);
       e.Graphics.DrawRectangle(SystemPens.ActiveCaption, 0, top, box.Width - 1, box.Height - top - 1);
       Rectangle caption = new Rectangle(6, 0, text.Width, text.Height);
-      e.Graphics.FillRectangle(new SolidBrush(box.BackColor), caption);
+      using (Brush back = new SolidBrush(box.BackColor)) e.Graphics.FillRectangle(back, caption);
       TextRenderer.DrawText(e.Graphics, box.Text, box.Font, caption, box.ForeColor);
     }
   }
