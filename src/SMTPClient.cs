@@ -236,9 +236,9 @@ namespace SMTP_TestTool {
                   // error arrives.
                   string d = Encoding.ASCII.GetString(Convert.FromBase64String(this.lines[0].Data));
                   if (d.ToUpper().IndexOf("USERNAME") == 0) {
-                    this.email.Send(string.Format("{0}{1}", Convert.ToBase64String(Encoding.ASCII.GetBytes(this.email.AccountName)), CRLF));
+                    this.email.Send(string.Format("{0}{1}", Convert.ToBase64String(Encoding.UTF8.GetBytes(this.email.AccountName)), CRLF));
                   } else if (d.ToUpper().IndexOf("PASSWORD") == 0) {
-                    this.email.Send(string.Format("{0}{1}", Convert.ToBase64String(Encoding.ASCII.GetBytes(this.email.Password)), CRLF));
+                    this.email.Send(string.Format("{0}{1}", Convert.ToBase64String(Encoding.UTF8.GetBytes(this.email.Password)), CRLF));
                   } else {
                     this.lastError = string.Format("Unexpected login challenge ! ({0})", this.lines[0].Text);
                     this.smtpState = SMTPState.Failed;
@@ -259,11 +259,11 @@ namespace SMTP_TestTool {
             case SMTPState.Plain1: {
                 MsgLine ml0 = this.lines[0];
                 if (ml0.Code == 334) {
-                  // The PLAIN response is NUL, user, NUL, password, encoded in base64 and sent
-                  // after the 334 prompt. The state stays Plain1 until a 235 reply.
+                  // The PLAIN response is NUL, user, NUL, password, in UTF-8 encoded in base64 and
+                  // sent after the 334 prompt. The state stays Plain1 until a 235 reply.
                   this.email.Send(string.Format("{0}{1}",
-                      Convert.ToBase64String(Encoding.ASCII.GetBytes(string.Format("\x00{0}\x00{1}", Encoding.ASCII.GetString(Encoding.Convert(Encoding.Unicode, Encoding.UTF8, Encoding.Unicode.GetBytes(this.email.AccountName))),
-                              Encoding.ASCII.GetString(Encoding.Convert(Encoding.Unicode, Encoding.UTF8, Encoding.Unicode.GetBytes(this.email.Password)))))), CRLF));
+                      Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("\x00{0}\x00{1}", this.email.AccountName,
+                              this.email.Password))), CRLF));
                 } else {
                   MsgLine ml0a = this.lines[0];
                   if (ml0a.Code == 235) {
@@ -346,8 +346,10 @@ namespace SMTP_TestTool {
                       }
                     }
                     // Each encoded character lengthens the text, so an equal length means nothing
-                    // was encoded and the name is left without the encoded-word wrapper.
+                    // was encoded and the name is left without the encoded-word wrapper. Inside
+                    // the wrapper '_' stands for a space, so an '_' itself becomes "=5F".
                     if (sb.Length != from.Length) {
+                      sb.Replace("_", "=5F").Replace(' ', '_');
                       sb.Insert(0, "=?utf-8?q?");
                       sb.Append("?=");
                     }
@@ -372,8 +374,8 @@ namespace SMTP_TestTool {
                     }
                     m.Append(string.Format("SUBJECT: {0}", this.email.Subject)).Append(CRLF);
                     // A blank line separates the headers from the body, and a line holding only
-                    // "." ends DATA. Body lines starting with "." are sent as they are.
-                    m.Append(string.Format("{0}{1}{0}.{0}", CRLF, this.email.Body));
+                    // "." ends DATA, so body lines starting with "." get a second one.
+                    m.Append(string.Format("{1}{0}.{0}", CRLF, (CRLF + this.email.Body).Replace("\n.", "\n..")));
                     this.email.Send(m.ToString());
                     // Quit here means waiting for the 250 acceptance of the message; QUIT itself
                     // is sent only after that reply.

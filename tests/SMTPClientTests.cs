@@ -11,7 +11,7 @@ namespace SMTP_TestTool.Tests {
   public class SMTPClientTests {
     class Mail : EMailClient {
       public string AccountName { get { return "user"; } }
-      public string Password { get { return "secret"; } }
+      public string Password { get { return "sécret"; } }
       public string To { get { return "to@example.com"; } }
       public string Authentication { get { return "me@example.com"; } }
       public string From { get; set; }
@@ -53,7 +53,7 @@ namespace SMTP_TestTool.Tests {
       Feed(smtp, "TH PLAIN CRAM-MD5\r\n250 8BITMIME\r\n");
       Assert.Equal("AUTH PLAIN\r\n", mail.Last);
       Feed(smtp, "334 \r\n");
-      Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("\0user\0secret")) + "\r\n", mail.Last);
+      Assert.Equal(Convert.ToBase64String(Encoding.UTF8.GetBytes("\0user\0sécret")) + "\r\n", mail.Last);
       Feed(smtp, "235 ok\r\n");
       Assert.Equal("MAIL FROM:<me@example.com>\r\n", mail.Last);
     }

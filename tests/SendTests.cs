@@ -14,8 +14,8 @@ namespace SMTP_TestTool.Tests {
       using (Main main = UI.NewMain()) {
         string[] fields = { "txtRemoteHost", "127.0.0.1", "txtRemotePort", server.Port.ToString(),
           "txtAccountName", "user", "txtPassword", password, "txtTo", "to@example.com",
-          "txtAuthentication", "me@example.com", "txtFrom", "Jöhn Q. Doe", "txtCC", "cc@example.com",
-          "txtSubject", "Hello", "txtBody", "Body line" };
+          "txtAuthentication", "me@example.com", "txtFrom", "Jöhn Q._Doe", "txtCC", "cc@example.com",
+          "txtSubject", "Hello", "txtBody", "Body line\r\n.\r\n.Dot" };
         for (int i = 0; i < fields.Length; i += 2) UI.Get<TextBox>(main, fields[i]).Text = fields[i + 1];
         UI.Get<CheckBox>(main, "chbUse_Authentication").Checked = authentication;
 
@@ -34,8 +34,8 @@ namespace SMTP_TestTool.Tests {
       string log;
       string mail = Send(false, "", out log);
       Assert.Contains("me@example.com -> to@example.com cc@example.com", mail);
-      Assert.Contains("FROM: =?utf-8?q?J=C3=B6hn Q=2E Doe?= <me@example.com>\r\nTO: <to@example.com>\r\n" +
-          "CC: <cc@example.com>\r\nSUBJECT: Hello\r\n\r\nBody line", mail);
+      Assert.Contains("FROM: =?utf-8?q?J=C3=B6hn_Q=2E=5FDoe?= <me@example.com>\r\nTO: <to@example.com>\r\n" +
+          "CC: <cc@example.com>\r\nSUBJECT: Hello\r\n\r\nBody line\r\n.\r\n.Dot\r\n", mail);
       DateTime date = DateTime.ParseExact(Regex.Match(mail, "DATE: (.*)\r\n").Groups[1].Value, "R", CultureInfo.InvariantCulture);
       Assert.InRange(date, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
       Assert.Matches("(?s)^220 .*EHLO me@example.com\r\n250-.*MAIL FROM:<me@example.com>.*RCPT TO:<cc@example.com>.*DATA.*QUIT\r\n221 ", log);
@@ -44,7 +44,7 @@ namespace SMTP_TestTool.Tests {
     [Fact]
     public void SendSignsInWithAuthLogin() {
       string log;
-      Assert.Contains("me@example.com -> to@example.com cc@example.com", Send(true, "secret", out log));
+      Assert.Contains("me@example.com -> to@example.com cc@example.com", Send(true, "sécret", out log));
       Assert.Contains("AUTH LOGIN\r\n334 VXNlcm5hbWU6\r\n", log);
       Assert.Contains("235 ", log);
     }

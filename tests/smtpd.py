@@ -1,5 +1,5 @@
 """Test helper: Debian's aiosmtpd on 127.0.0.1:PORT, offering AUTH LOGIN and PLAIN for the
-account user/secret. Prints "ready", then the envelope and text of each mail received;
+account user/sécret. Prints "ready", then the envelope and text of each mail received;
 ends when its input closes."""
 import sys
 from aiosmtpd.controller import Controller
@@ -17,7 +17,7 @@ class Handler:
 
 
 def check(server, session, envelope, mechanism, data):
-    return AuthResult(success=(data.login, data.password) == (b"user", b"secret"), handled=False)
+    return AuthResult(success=(data.login, data.password) == (b"user", "sécret".encode()), handled=False)
 
 
 server = Controller(Handler(), hostname="127.0.0.1", port=int(sys.argv[1]), authenticator=check,
