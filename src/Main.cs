@@ -182,9 +182,9 @@ namespace SMTP_TestTool
                 // Create SMTP Client interface
                 smtp = new SMTPClient(this, (chbUse_Authentication.Checked ? SMTPClient.Options.Authentication : 0));
 
-                // Now that the connection is made, accept incoming data.
+                // Now that the connection is made, accept incoming data. The runtime calls
+                // CliReceiveCallback when the receive completes, synchronously or not.
                 asyncRR = smtpClient.BeginReceive(recvBuff, 0, recvBuff.Length, SocketFlags.None, new AsyncCallback(CliReceiveCallback), this);
-                if (asyncRR.CompletedSynchronously) CliReceiveCallback(asyncRR);
             }
             catch (ObjectDisposedException)
             {
@@ -426,7 +426,6 @@ namespace SMTP_TestTool
                         if (ret < SMTPClient.SMTPState.Failed)
                         {
                             asyncRR = smtpClient.BeginReceive(recvBuff, 0, recvBuff.Length, SocketFlags.None, new AsyncCallback(CliReceiveCallback), this);
-                            if (asyncRR.CompletedSynchronously) CliReceiveCallback(asyncRR);
                             disconnect = false;
                         }
                         else if (ret == SMTPClient.SMTPState.Failed)
@@ -661,9 +660,10 @@ namespace SMTP_TestTool
 
             clientState = SocketState.ResolvingHost;
             // DNS resolution runs synchronously on the UI thread, so the ResolvingHost status is
-            // not painted before the lookup ends. A port that is not numeric makes int.Parse throw
-            // here.
-            IPEndPoint iep = GetIPEndPoint(txtRemoteHost.Text, int.Parse(txtRemotePort.Text));
+            // not painted before the lookup ends. A port that is not numeric is passed as -1, which
+            // GetIPEndPoint reports like any other port out of range.
+            int port;
+            IPEndPoint iep = GetIPEndPoint(txtRemoteHost.Text, int.TryParse(txtRemotePort.Text, out port) ? port : -1);
             if (iep != null)
             {
                 clientState = SocketState.HostResolved;

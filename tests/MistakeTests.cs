@@ -8,10 +8,13 @@ namespace SMTP_TestTool.Tests {
   /// The mistakes Send checks for: the box, the log, and Send usable again.
   /// </summary>
   public class MistakeTests {
-    [Fact]
-    public void AnAddressThatDoesNotResolveIsReportedOnce() {
+    [Theory]
+    [InlineData("no.such.host.invalid", "25")]
+    [InlineData("127.0.0.1", "smtp")]
+    public void AnAddressThatDoesNotResolveOrAPortThatIsNotANumberIsReportedOnce(string host, string port) {
       using (Main main = UI.NewMain()) {
-        UI.Get<TextBox>(main, "txtRemoteHost").Text = "no.such.host.invalid";
+        UI.Get<TextBox>(main, "txtRemoteHost").Text = host;
+        UI.Get<TextBox>(main, "txtRemotePort").Text = port;
         UI.Click(main, "cmdSend");
         Assert.Equal("Ilegal Address Setting", UI.Seen.Last());
         UI.Pump(() => false, 1000);
