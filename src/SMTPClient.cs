@@ -117,7 +117,7 @@ namespace SMTP_TestTool {
       // remains in smtpBuff for the next call.
       for (int pos = this.smtpBuff.IndexOf(CRLF); pos >= 0; pos = this.smtpBuff.IndexOf(CRLF)) {
         string line = this.smtpBuff.Substring(0, pos);
-        this.smtpBuff = this.smtpBuff.Remove(0, pos + 2);
+        this.smtpBuff = this.smtpBuff.Remove(0, pos + CRLF.Length);
         this.lines.Add(new MsgLine(line));
         this.email.Log(this.lines[this.lines.Count - 1].Text + CRLF);
 
@@ -127,8 +127,7 @@ namespace SMTP_TestTool {
         if (!ml.MultiLine) {
           switch (this.smtpState) {
             case SMTPState.Idle: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 220) {
+                if (this.lines[0].Code == 220) {
                   this.email.Send(string.Format("EHLO {0}{1}", this.email.Authentication, CRLF));
                   this.smtpState = SMTPState.SrvEhlo;
                 } else {
@@ -139,8 +138,7 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.SrvEhlo: {
-                MsgLine ml0 = this.lines[0];
-                switch (ml0.Code) {
+                switch (this.lines[0].Code) {
                   case 250: {
                       // Find an entry in lines collection with 250 return code and text containing "MIME"
                       this.mime = this.lines.Find(SMTPClient.MimeLine).Valid;
@@ -216,8 +214,7 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.SrvHelo: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 250) {
+                if (this.lines[0].Code == 250) {
                   this.auth = AUTHtype.None;
                   this.email.Send(string.Format("MAIL FROM:<{0}>{1}", this.email.Authentication, CRLF));
                   this.smtpState = SMTPState.Mail;
@@ -229,57 +226,48 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.Login1: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 334) {
+                if (this.lines[0].Code == 334) {
                   // The challenge is base64 text and is decoded to choose between user name and
                   // password. The state stays Login1 across both prompts until a 235 reply or an
                   // error arrives.
-                  string d = Encoding.ASCII.GetString(Convert.FromBase64String(this.lines[0].Data));
-                  if (d.ToUpper().IndexOf("USERNAME") == 0) {
+                  string challenge = Encoding.ASCII.GetString(Convert.FromBase64String(this.lines[0].Data));
+                  if (challenge.ToUpper().IndexOf("USERNAME") == 0) {
                     this.email.Send(string.Format("{0}{1}", Convert.ToBase64String(Encoding.UTF8.GetBytes(this.email.AccountName)), CRLF));
-                  } else if (d.ToUpper().IndexOf("PASSWORD") == 0) {
+                  } else if (challenge.ToUpper().IndexOf("PASSWORD") == 0) {
                     this.email.Send(string.Format("{0}{1}", Convert.ToBase64String(Encoding.UTF8.GetBytes(this.email.Password)), CRLF));
                   } else {
                     this.lastError = string.Format("Unexpected login challenge ! ({0})", this.lines[0].Text);
                     this.smtpState = SMTPState.Failed;
                   }
+                } else if (this.lines[0].Code == 235) {
+                  this.email.Send(string.Format("MAIL FROM:<{0}>{1}", this.email.Authentication, CRLF));
+                  this.smtpState = SMTPState.Mail;
                 } else {
-                  MsgLine ml0a = this.lines[0];
-                  if (ml0a.Code == 235) {
-                    this.email.Send(string.Format("MAIL FROM:<{0}>{1}", this.email.Authentication, CRLF));
-                    this.smtpState = SMTPState.Mail;
-                  } else {
-                    this.lastError = string.Format("AUTH LOGIN failed ! ({0})", this.lines[0].Text);
-                    this.smtpState = SMTPState.Failed;
-                  }
+                  this.lastError = string.Format("AUTH LOGIN failed ! ({0})", this.lines[0].Text);
+                  this.smtpState = SMTPState.Failed;
                 }
                 break;
               }
 
             case SMTPState.Plain1: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 334) {
+                if (this.lines[0].Code == 334) {
                   // The PLAIN response is NUL, user, NUL, password, in UTF-8 encoded in base64 and
                   // sent after the 334 prompt. The state stays Plain1 until a 235 reply.
                   this.email.Send(string.Format("{0}{1}",
                       Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("\x00{0}\x00{1}", this.email.AccountName,
                               this.email.Password))), CRLF));
+                } else if (this.lines[0].Code == 235) {
+                  this.email.Send(string.Format("MAIL FROM:<{0}>{1}", this.email.Authentication, CRLF));
+                  this.smtpState = SMTPState.Mail;
                 } else {
-                  MsgLine ml0a = this.lines[0];
-                  if (ml0a.Code == 235) {
-                    this.email.Send(string.Format("MAIL FROM:<{0}>{1}", this.email.Authentication, CRLF));
-                    this.smtpState = SMTPState.Mail;
-                  } else {
-                    this.lastError = string.Format("AUTH LOGIN failed ! ({0})", this.lines[0].Text);
-                    this.smtpState = SMTPState.Failed;
-                  }
+                  this.lastError = string.Format("AUTH LOGIN failed ! ({0})", this.lines[0].Text);
+                  this.smtpState = SMTPState.Failed;
                 }
                 break;
               }
 
             case SMTPState.Mail: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 250) {
+                if (this.lines[0].Code == 250) {
                   this.email.Send(string.Format("RCPT TO:<{0}>{1}", this.email.To, CRLF));
                   this.smtpState = SMTPState.Rcpt;
                 } else {
@@ -290,8 +278,7 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.Rcpt: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 250) {
+                if (this.lines[0].Code == 250) {
                   // A second RCPT is sent only when CC is non-empty; a null CC would throw here.
                   if (this.email.CC.Length > 0) {
                     this.email.Send(string.Format("RCPT TO:<{0}>{1}", this.email.CC, CRLF));
@@ -308,8 +295,7 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.Rcpt2: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 250) {
+                if (this.lines[0].Code == 250) {
                   this.email.Send(string.Format("DATA{0}", CRLF));
                   this.smtpState = SMTPState.Data;
                 } else {
@@ -320,8 +306,7 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.Data: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 354) {
+                if (this.lines[0].Code == 354) {
                   StringBuilder m = new StringBuilder();
                   // Format "R" writes the RFC 1123 pattern with a literal "GMT" suffix, so it is
                   // given UTC.
@@ -339,7 +324,7 @@ namespace SMTP_TestTool {
                         c[0] = ch;
                         byte[] bts = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, Encoding.Unicode.GetBytes(c));
                         for (int j = 0; j < bts.Length; j++) {
-                          sb.AppendFormat("={0:X2}", (int)bts[j]);
+                          sb.AppendFormat("={0:X2}", bts[j]);
                         }
                       } else {
                         sb.Append(ch);
@@ -389,8 +374,7 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.Quit: {
-                MsgLine ml0 = this.lines[0];
-                if (ml0.Code == 250) {
+                if (this.lines[0].Code == 250) {
                   this.email.Send(string.Format("QUIT{0}", CRLF));
                   this.smtpState = SMTPState.Term;
                 } else {
@@ -401,10 +385,9 @@ namespace SMTP_TestTool {
               }
 
             case SMTPState.Term: {
-                MsgLine ml0 = this.lines[0];
                 // Only a 221 reply to QUIT counts as Sent, so a message accepted but not closed
                 // cleanly still reports Failed.
-                if (ml0.Code == 221) {
+                if (this.lines[0].Code == 221) {
                   this.smtpState = SMTPState.Sent;
                 } else {
                   this.lastError = this.lines[0].Text;
