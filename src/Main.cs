@@ -85,10 +85,10 @@ namespace SMTP_TestTool
                 fraMain,
                 fraDisplay,
             };
-            foreach (GroupBox i in gbs)
+            foreach (GroupBox box in gbs)
             {
                 // Every group box listed is drawn by the shared paint handler.
-                i.Paint += new PaintEventHandler(CustGroupBox.Paint);
+                box.Paint += new PaintEventHandler(CustGroupBox.Paint);
             }
 
             object[] objAttrs = Assembly.GetExecutingAssembly().GetCustomAttributes(
